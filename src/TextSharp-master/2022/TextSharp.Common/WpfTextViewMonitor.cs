@@ -1,0 +1,54 @@
+using System;
+using Microsoft.VisualStudio.Text.Editor;
+using System.Windows.Media;
+
+namespace MideDex.TextSharp
+{
+	internal class WpfTextViewMonitor
+	{
+		Microsoft.VisualStudio.Text.Editor.IWpfTextView textView;
+		TextTuner textTuner;
+		SettingsManager settingsManager;
+		
+		public WpfTextViewMonitor(Microsoft.VisualStudio.Text.Editor.IWpfTextView textView_, TextTuner textTuner_, SettingsManager settingsManager_)
+		{
+			textView = textView_;
+			textTuner = textTuner_;
+			settingsManager = settingsManager_;
+
+			textView.LayoutChanged += this.textView_LayoutChanged;
+			textView.Closed += this.textView_Closed;
+
+			settingsManager.SettingsChange += this.settingsManager_SettingsChange;
+		}
+
+		void settingsManager_SettingsChange(object sender, EventArgs e)
+		{
+			Update();
+		}
+
+		void Update()
+		{
+			if (settingsManager.Settings.textOptions.textRenderingMode == TextRenderingMode.Aliased && settingsManager.Settings.textOptions.textFormattingMode == TextFormattingMode.Display)
+			{
+				if (textView.ZoomLevel != 100.0)
+				{
+					return;
+				}
+			}
+			textTuner.Tune(textView.VisualElement, settingsManager.Settings.textOptions, settingsManager.Settings.targetTextViews);
+		}
+
+		void textView_Closed(object sender, EventArgs e)
+		{
+			textView.LayoutChanged -= this.textView_LayoutChanged;
+			textView.Closed -= this.textView_Closed;
+			settingsManager.SettingsChange -= this.settingsManager_SettingsChange;
+		}
+
+		void textView_LayoutChanged(object sender, Microsoft.VisualStudio.Text.Editor.TextViewLayoutChangedEventArgs e)
+		{
+			Update();
+		}
+	}
+}
