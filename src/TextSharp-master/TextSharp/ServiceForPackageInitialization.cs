@@ -1,0 +1,6 @@
+namespace MideDex.TextSharp
+{
+	internal class ServiceForPackageInitialization
+	{
+	}
+}
