@@ -199,16 +199,14 @@ namespace MideDex.TextSharp
 					break;
 			}
 			TextFormattingMode textFormattingMode = TextSharp.Application.Current.SettingsManager.Settings.textOptions.textFormattingMode;
-			if (textFormattingMode != TextFormattingMode.Ideal)
+			switch (textFormattingMode)
 			{
-				if (textFormattingMode == TextFormattingMode.Display)
-				{
+				case TextFormattingMode.Display:
 					display.IsChecked = true;
-				}
-			}
-			else
-			{
-				ideal.IsChecked = true;
+					break;
+				case TextFormattingMode.Ideal:
+					ideal.IsChecked = true;
+					break;
 			}
 			TextHintingMode textHintingMode = TextSharp.Application.Current.SettingsManager.Settings.textOptions.textHintingMode;
 			switch (textHintingMode)
