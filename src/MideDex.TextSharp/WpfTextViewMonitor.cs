@@ -31,7 +31,7 @@ namespace MideDex.TextSharp
 		{
 			if (settingsManager.Settings.textOptions.textRenderingMode == TextRenderingMode.Aliased && settingsManager.Settings.textOptions.textFormattingMode == TextFormattingMode.Display)
 			{
-				if (textView.ZoomLevel != 100.0)
+				if (textView.ZoomLevel != ZoomConstants.DefaultZoom)
 				{
 					return;
 				}
