@@ -6,11 +6,11 @@ namespace MideDex.TextSharp
 {
 	internal class WpfTextViewMonitor
 	{
-		Microsoft.VisualStudio.Text.Editor.IWpfTextView textView;
+		IWpfTextView textView;
 		TextTuner textTuner;
 		SettingsManager settingsManager;
 		
-		public WpfTextViewMonitor(Microsoft.VisualStudio.Text.Editor.IWpfTextView textView_, TextTuner textTuner_, SettingsManager settingsManager_)
+		public WpfTextViewMonitor(IWpfTextView textView_, TextTuner textTuner_, SettingsManager settingsManager_)
 		{
 			textView = textView_;
 			textTuner = textTuner_;
@@ -46,7 +46,7 @@ namespace MideDex.TextSharp
 			settingsManager.SettingsChange -= this.settingsManager_SettingsChange;
 		}
 
-		void textView_LayoutChanged(object sender, Microsoft.VisualStudio.Text.Editor.TextViewLayoutChangedEventArgs e)
+		void textView_LayoutChanged(object sender, TextViewLayoutChangedEventArgs e)
 		{
 			Update();
 		}

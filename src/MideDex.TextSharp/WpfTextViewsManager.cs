@@ -5,10 +5,10 @@ using Microsoft.VisualStudio.Shell;
 
 namespace MideDex.TextSharp
 {
-	[Export(typeof(Microsoft.VisualStudio.Text.Editor.IWpfTextViewCreationListener))]
+	[Export(typeof(IWpfTextViewCreationListener))]
 	[ContentType("text")]
-	[Microsoft.VisualStudio.Text.Editor.TextViewRole(Microsoft.VisualStudio.Text.Editor.PredefinedTextViewRoles.Interactive)]
-	internal sealed class WpfTextViewsManager : Microsoft.VisualStudio.Text.Editor.IWpfTextViewCreationListener
+	[TextViewRole(PredefinedTextViewRoles.Interactive)]
+	internal sealed class WpfTextViewsManager : IWpfTextViewCreationListener
 	{
 		static WpfTextViewsManager()
 		{
@@ -16,7 +16,7 @@ namespace MideDex.TextSharp
 		}
 
 		#region IWpfTextViewCreationListener Members
-		public void TextViewCreated(Microsoft.VisualStudio.Text.Editor.IWpfTextView textView)
+		public void TextViewCreated(IWpfTextView textView)
 		{
 			new WpfTextViewMonitor(textView, MideDex.TextSharp.Application.Current.TextTuner, MideDex.TextSharp.Application.Current.SettingsManager);
 		}
