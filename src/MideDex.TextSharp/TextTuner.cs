@@ -9,7 +9,7 @@ namespace MideDex.TextSharp
 	class TextTuner
 	{
 		public void TuneMainWindow(TextOptions textOptions, bool targetMatch)
-        {
+		{
 			if (System.Windows.Application.Current.MainWindow != null) { Tune(System.Windows.Application.Current.MainWindow, textOptions, targetMatch); }
 		}
 
